@@ -41,6 +41,22 @@ namespace hi
             return false;
         }
 
+        public override bool Disconnect()
+        {
+            return true;
+        }
+
+        public override bool StartLogging(LogSessionInformation logSessionInfo)
+        {
+            return false;
+        }
+
+        public override bool ReadData(out LoggingSession session)
+        {
+            session = null;
+            return false;
+        }
+
         public override DeviceInformation GetDeviceInformation()
         {
             // The result is cached, so after one good reply later calls send nothing to the meter.

@@ -19,7 +19,7 @@ namespace hi
             get { return name; }
         }
 
-        public object Temperatures
+        public IList Temperatures
         {
             get
             {
