@@ -68,7 +68,6 @@ namespace hi
             this.numPassword.Name = "numPassword";
             this.numPassword.Size = new System.Drawing.Size(100, 20);
             this.numPassword.TabIndex = 3;
-            this.numPassword.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // btnConnect
             // 
