@@ -40,7 +40,9 @@ namespace hi
                 port.WriteTimeout = 10000;
                 port.Handshake = Handshake.None;
                 // Bytes with parity errors are replaced by this value instead of being dropped.
-                port.ParityReplace = (byte)44;
+                // Mono does not implement ParityReplace (its setter throws), so it is skipped there.
+                if (Type.GetType("Mono.Runtime") == null)
+                    port.ParityReplace = (byte)44;
                 port.RtsEnable = true;
                 port.DtrEnable = false;
                 port.Open();
