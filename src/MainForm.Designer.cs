@@ -20,6 +20,7 @@ namespace hi
             this.lblPassword = new System.Windows.Forms.Label();
             this.numPassword = new System.Windows.Forms.NumericUpDown();
             this.btnConnect = new System.Windows.Forms.Button();
+            this.btnNewLog = new System.Windows.Forms.Button();
             this.btnReadData = new System.Windows.Forms.Button();
             this.btnExport = new System.Windows.Forms.Button();
             this.btnDisconnect = new System.Windows.Forms.Button();
@@ -78,6 +79,16 @@ namespace hi
             this.btnConnect.Text = "Connect";
             this.btnConnect.UseVisualStyleBackColor = true;
             this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
+            // 
+            // btnNewLog
+            // 
+            this.btnNewLog.Location = new System.Drawing.Point(12, 219);
+            this.btnNewLog.Name = "btnNewLog";
+            this.btnNewLog.Size = new System.Drawing.Size(100, 23);
+            this.btnNewLog.TabIndex = 5;
+            this.btnNewLog.Text = "New log…";
+            this.btnNewLog.UseVisualStyleBackColor = true;
+            this.btnNewLog.Click += new System.EventHandler(this.btnNewLog_Click);
             // 
             // btnReadData
             // 
@@ -142,6 +153,7 @@ namespace hi
             this.Controls.Add(this.btnDisconnect);
             this.Controls.Add(this.btnExport);
             this.Controls.Add(this.btnReadData);
+            this.Controls.Add(this.btnNewLog);
             this.Controls.Add(this.btnConnect);
             this.Controls.Add(this.numPassword);
             this.Controls.Add(this.lblPassword);
@@ -161,6 +173,7 @@ namespace hi
         private System.Windows.Forms.Label lblPassword;
         public System.Windows.Forms.NumericUpDown numPassword;
         public System.Windows.Forms.Button btnConnect;
+        public System.Windows.Forms.Button btnNewLog;
         public System.Windows.Forms.Button btnReadData;
         public System.Windows.Forms.Button btnExport;
         public System.Windows.Forms.Button btnDisconnect;

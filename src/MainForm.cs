@@ -11,6 +11,7 @@ namespace hi
     public partial class MainForm : Form
     {
         private LoggingSession m_session;
+        private ushort m_password;
 
         public MainForm()
         {
@@ -65,10 +66,23 @@ namespace hi
         {
             ConnectResult result;
             HI141ConnectOptions options = new HI141ConnectOptions();
-            options.password = (ushort)numPassword.Value;
+            m_password = (ushort)numPassword.Value;
+            options.password = m_password;
 
             DeviceManager.CurentDevice.Connect(options, out result);
             lblStatus.Text = result.ToString();
+            UpdateButtons();
+        }
+
+        /// <summary>
+        /// Programs a new logging session; after a save the logger has ended its session.
+        /// </summary>
+        private void btnNewLog_Click(object sender, EventArgs e)
+        {
+            using (LogSettingsForm form = new LogSettingsForm(DeviceManager.CurentDevice, m_password))
+            {
+                form.ShowDialog(this);
+            }
             UpdateButtons();
         }
 
@@ -144,6 +158,7 @@ namespace hi
 
             btnConnect.Enabled = DeviceManager.IsConnected;
             btnDisconnect.Enabled = DeviceManager.IsConnected;
+            btnNewLog.Enabled = device != null && device.Connected;
             btnReadData.Enabled = device != null && device.Connected;
             btnExport.Enabled = m_session != null;
         }
