@@ -23,6 +23,7 @@ namespace hi.Tests
                 form.numPassword.Value = PASSWORD;
                 form.btnConnect.PerformClick();
                 Assert.Equal("CONNECTED", form.lblStatus.Text);
+                Assert.True(form.btnNewLog.Enabled);
 
                 form.btnReadData.PerformClick();
                 Assert.Equal(TWO_CHANNELS.Count, form.gridData.Rows.Count);
@@ -41,7 +42,7 @@ namespace hi.Tests
 
                 form.btnDisconnect.PerformClick();
                 Assert.False(form.btnConnect.Enabled);
-                Assert.False(form.btnReadData.Enabled);
+                Assert.False(form.btnReadData.Enabled || form.btnNewLog.Enabled);
                 form.Close();
             }
         }
