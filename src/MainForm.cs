@@ -154,12 +154,12 @@ namespace hi
 
         private void UpdateButtons()
         {
-            Device device = DeviceManager.CurentDevice;
+            bool deviceConnected = DeviceManager.CurentDevice != null && DeviceManager.CurentDevice.Connected;
 
             btnConnect.Enabled = DeviceManager.IsConnected;
             btnDisconnect.Enabled = DeviceManager.IsConnected;
-            btnNewLog.Enabled = device != null && device.Connected;
-            btnReadData.Enabled = device != null && device.Connected;
+            btnNewLog.Enabled = deviceConnected;
+            btnReadData.Enabled = deviceConnected;
             btnExport.Enabled = m_session != null;
         }
     }
