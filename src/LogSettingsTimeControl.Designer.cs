@@ -96,7 +96,6 @@ namespace hi
             this.measureValue.Name = "measureValue";
             this.measureValue.Size = new System.Drawing.Size(58, 20);
             this.measureValue.TabIndex = 43;
-            this.measureValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.measureValue.Value = new decimal(new int[] {
             1,
             0,
@@ -176,7 +175,6 @@ namespace hi
             this.intervalValue.Name = "intervalValue";
             this.intervalValue.Size = new System.Drawing.Size(58, 20);
             this.intervalValue.TabIndex = 35;
-            this.intervalValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.intervalValue.Value = new decimal(new int[] {
             1,
             0,
@@ -238,7 +236,6 @@ namespace hi
             this.samplesValue.Name = "samplesValue";
             this.samplesValue.Size = new System.Drawing.Size(58, 20);
             this.samplesValue.TabIndex = 47;
-            this.samplesValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.samplesValue.Value = new decimal(new int[] {
             100,
             0,
@@ -285,7 +282,6 @@ namespace hi
             this.delayDaysValue.Name = "delayDaysValue";
             this.delayDaysValue.Size = new System.Drawing.Size(35, 20);
             this.delayDaysValue.TabIndex = 51;
-            this.delayDaysValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // delayHoursValue
             // 
@@ -298,7 +294,6 @@ namespace hi
             this.delayHoursValue.Name = "delayHoursValue";
             this.delayHoursValue.Size = new System.Drawing.Size(35, 20);
             this.delayHoursValue.TabIndex = 52;
-            this.delayHoursValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // delayMinutesValue
             // 
@@ -311,7 +306,6 @@ namespace hi
             this.delayMinutesValue.Name = "delayMinutesValue";
             this.delayMinutesValue.Size = new System.Drawing.Size(35, 20);
             this.delayMinutesValue.TabIndex = 53;
-            this.delayMinutesValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // delaySecondsValue
             // 
@@ -324,7 +318,6 @@ namespace hi
             this.delaySecondsValue.Name = "delaySecondsValue";
             this.delaySecondsValue.Size = new System.Drawing.Size(35, 20);
             this.delaySecondsValue.TabIndex = 54;
-            this.delaySecondsValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // lblDays
             // 
