@@ -40,9 +40,9 @@ namespace hi
             foreach (ManagementBaseObject mo in moc)
             {
                 id = (string)mo.GetPropertyValue("PNPDeviceID");
-                // The first run of digits in the name becomes the port number, e.g. "USB Serial
+                // The digits of the name's "(COMn" suffix become the port number, e.g. "USB Serial
                 // Port (COM7)" gives "COM7".
-                port = "COM" + Regex.Match(mo.GetPropertyValue("Name").ToString(), @"\d+").Value;
+                port = "COM" + Regex.Match(mo.GetPropertyValue("Name").ToString(), @"(?<=\(COM)\d+").Value;
 
                 foreach (string model in models)
                 {
