@@ -46,6 +46,9 @@ namespace hi
                         }
                         break;
                 }
+                // The unit's low maximum must not lift the cap of one below the high alarm.
+                lowAlarmOneValue.Maximum = Math.Min(lowAlarmOneValue.Maximum, highAlarmOneValue.Value - 1);
+                lowAlarmTwoValue.Maximum = Math.Min(lowAlarmTwoValue.Maximum, highAlarmTwoValue.Value - 1);
             }
         }
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,6 +95,23 @@ namespace hi.Tests
 
                 form.pageTime.samplesValue.Value = 1;
                 Assert.False(form.pageTime.Ready);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void TheLowAlarmStaysBelowTheHighAlarmWhenThePageIsShownAgain()
+        {
+            using (LogSettingsForm form = new LogSettingsForm(null, PASSWORD))
+            {
+                form.Show();
+                form.btnNext.PerformClick();
+                form.btnNext.PerformClick();
+                form.btnBack.PerformClick();
+                form.btnNext.PerformClick();
+
+                Assert.Equal(form.pageAlarms.highAlarmOneValue.Value - 1, form.pageAlarms.lowAlarmOneValue.Maximum);
+                Assert.Equal(form.pageAlarms.highAlarmTwoValue.Value - 1, form.pageAlarms.lowAlarmTwoValue.Maximum);
                 form.Close();
             }
         }
