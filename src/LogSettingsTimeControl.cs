@@ -347,8 +347,9 @@ namespace hi
 
         private void startDatePicker_ValueChanged(object sender, EventArgs e)
         {
-            // This keeps the stop date from going before the start date.
-            this.stopDatePicker.MinDate = this.startDatePicker.Value;
+            // This keeps the stop date from going before the start date; its time of day is left
+            // out, since the start time comes from the time picker.
+            this.stopDatePicker.MinDate = this.startDatePicker.Value.Date;
             this.CalculateSamples();
         }
 

@@ -100,6 +100,24 @@ namespace hi.Tests
         }
 
         [Fact]
+        public void AStartBeforeTheLoadTimeStillSetsTheStopTime()
+        {
+            using (LogSettingsForm form = new LogSettingsForm(null, PASSWORD))
+            {
+                form.Show();
+                form.btnNext.PerformClick();
+                form.btnNext.PerformClick();
+                form.btnNext.PerformClick();
+
+                form.pageTime.startTimePicker.Value = DateTime.Today;
+                form.pageTime.samplesValue.Value = 2;
+
+                Assert.Equal(form.pageTime.StartDateTime.AddMinutes(1), form.pageTime.StopDateTime);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void TheLowAlarmStaysBelowTheHighAlarmWhenThePageIsShownAgain()
         {
             using (LogSettingsForm form = new LogSettingsForm(null, PASSWORD))
