@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text;
 using System.IO.Ports;
 using System.Threading;
@@ -125,14 +126,14 @@ namespace hi
         public byte[] ReadAvailable()
         {
             AssertOpen();
-            String data = "";
+            MemoryStream data = new MemoryStream();
             while (port.BytesToRead > 0)
             {
-                data += port.ReadExisting();
+                byte[] chunk = new byte[port.BytesToRead];
+                data.Write(chunk, 0, port.Read(chunk, 0, chunk.Length));
                 Thread.Sleep(100);
             }
-            // ASCII encoding turns every character above 127 into '?'.
-            return new ASCIIEncoding().GetBytes(data);
+            return data.ToArray();
         }
 
         public void WriteLine(string line)
