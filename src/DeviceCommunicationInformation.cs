@@ -72,6 +72,7 @@ namespace hi
                     // Probe failures only go to the trace, and the search continues with the next
                     // channel.
                     System.Diagnostics.Trace.Write(ce.GetReason());
+                    comm.Close();
                 }
             }
 
