@@ -496,27 +496,35 @@ namespace hi
         }
 
         /**
-         * Reads a data value. If it encouters end of transmission, it returns null.
+         * Reads a data value. If it encouters end of transmission, or the device falls silent, it
+         * returns null.
          */
         byte[] ReadDataValue()
         {
-            byte a = comm.Read();
+            try
+            {
+                byte a = comm.Read();
 
-            if (a == 27)
+                if (a == 27)
+                {
+                    return null;
+                }
+
+                byte b = comm.Read();
+
+                byte c = comm.Read();
+
+                if (c == 27)
+                {
+                    return new byte[] { a, b };
+                }
+
+                return null;
+            }
+            catch (TimeoutException)
             {
                 return null;
             }
-
-            byte b = comm.Read();
-
-            byte c = comm.Read();
-
-            if (c == 27)
-            {
-                return new byte[] { a, b };
-            }
-
-            return null;
         }
 
         /**

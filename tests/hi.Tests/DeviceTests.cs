@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO.Ports;
 using System.Linq;
 using Xunit;
 
@@ -69,6 +70,51 @@ namespace hi.Tests
 
             Assert.Equal(1U, session.Channel);
             Assert.Equal(new[] { 20.0, -0.5 }, session.Temperatures.Cast<OneChannelTemperatureData>().Select(d => d.TemperatureChannelOne));
+        }
+
+        /// <summary>
+        /// The program's serial port, on which the logger falls silent after two readings of a
+        /// download, as a read then times out.
+        /// </summary>
+        private class FallingSilentCommunication : SerialPortCommunication, Communication
+        {
+            private int m_readsLeft = -1;
+
+            void Communication.Write(string text)
+            {
+                if (text == "?RD")
+                    m_readsLeft = 1 + 2 * 3;
+                Write(text);
+            }
+
+            byte Communication.Read()
+            {
+                if (m_readsLeft-- == 0)
+                    throw new TimeoutException();
+                return Read();
+            }
+        }
+
+        [Fact]
+        public void ReadKeepsTheReadingsBeforeTheLoggerFallsSilent()
+        {
+            Attach(new List<double[]> { new[] { 20.0 }, new[] { -0.5 }, new[] { 21.0 } });
+            Device device = new DeviceCommunicationInformation(typeof(HI141Protocol), typeof(FallingSilentCommunication),
+                new SerialPortCommunicationSettings(2400, Parity.Even, 8, StopBits.One)).FindDevice();
+            try
+            {
+                ConnectResult result;
+                Assert.True(device.Connect(new HI141ConnectOptions { password = PASSWORD }, out result));
+
+                OneChannelTemperatureLoggingSession session =
+                    Assert.IsType<OneChannelTemperatureLoggingSession>(device.ReadData());
+
+                Assert.Equal(new[] { 20.0, -0.5 }, session.Temperatures.Cast<OneChannelTemperatureData>().Select(d => d.TemperatureChannelOne));
+            }
+            finally
+            {
+                device.Disconnect();
+            }
         }
 
         private static HI141LogSessionInformation Settings(bool channelTwo, uint interval, ushort samples)
