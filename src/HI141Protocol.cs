@@ -63,7 +63,7 @@ namespace hi
             // session, so it is shut down and the byte is sent once more.
             if (!SendCommand(DLE))
             {
-                if (!Disconnect())
+                if (!ShutDown())
                 {
                     return false;
                 }
