@@ -892,13 +892,13 @@ namespace hi
             byte bits;
 
             // The measurement interval must be 1 to 60 seconds and the logging interval no more
-            // than 362439 seconds.
+            // than 360000 seconds, since the hours take two BCD digits.
             if (measurementIntervaInSeconds < 1 || measurementIntervaInSeconds > 60)
             {
                 return false;
             }
 
-            if (loggingIntervalInSeconds > 362439)
+            if (loggingIntervalInSeconds > 360000)
             {
                 return false;
             }
