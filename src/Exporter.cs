@@ -27,6 +27,7 @@ namespace hi
         public static bool Export(string fileName, LoggingSession session)
         {
             bool twoChannels = false;
+            SpreadsheetDocument spreadSheet = null;
             try
             {
                 // A null session or a session that doesn't hold temperatures returns false before
@@ -40,7 +41,7 @@ namespace hi
                     twoChannels = true;
                 }
                 // Create excel workbook:
-                SpreadsheetDocument spreadSheet = SpreadsheetDocument.Create(fileName, SpreadsheetDocumentType.Workbook);
+                spreadSheet = SpreadsheetDocument.Create(fileName, SpreadsheetDocumentType.Workbook);
                 WorkbookPart workbookpart = spreadSheet.AddWorkbookPart();
                 workbookpart.Workbook = new Workbook();
                 //Add a namespace declaration for the r prefix
@@ -111,8 +112,10 @@ namespace hi
             }
             catch (Exception ex)
             {
-                // Any exception during creation or writing ends up here and is shown as a failure.
-                // The method then returns false.
+                // Any exception during creation or writing ends up here and is shown as a failure,
+                // after the document is closed. The method then returns false.
+                if (spreadSheet != null)
+                    spreadSheet.Dispose();
                 MessageBox.Show("Failed to save file: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
