@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using System.IO.Ports;
 using System.Threading;
 
