@@ -124,19 +124,19 @@ namespace hi
         private static void CreateHeaderRow(SheetData sheetData, UInt32Value headingStyleId, bool twoChannels, uint channel)
         {
             Row headerRow = new Row();
-            Cell titleEmailCell = CreateTextCell("A", "Time", 1);
+            Cell timeHeadingCell = CreateTextCell("A", "Time", 1);
             // When there are two channels, the headings are always channels 1 and 2, whatever the
             // channel argument is.
-            Cell titleImageCell = CreateTextCell("B", @"Temperature (channel " + (twoChannels ? 1U : channel) + @")", 1);
-            titleEmailCell.StyleIndex = headingStyleId;
-            titleImageCell.StyleIndex = headingStyleId;
-            headerRow.Append(titleEmailCell);
-            headerRow.Append(titleImageCell);
+            Cell temperatureHeadingCell = CreateTextCell("B", @"Temperature (channel " + (twoChannels ? 1U : channel) + @")", 1);
+            timeHeadingCell.StyleIndex = headingStyleId;
+            temperatureHeadingCell.StyleIndex = headingStyleId;
+            headerRow.Append(timeHeadingCell);
+            headerRow.Append(temperatureHeadingCell);
             if (twoChannels)
             {
-                Cell titleXyzCell = CreateTextCell("C", @"Temperature (channel 2)", 1);
-                titleXyzCell.StyleIndex = headingStyleId;
-                headerRow.Append(titleXyzCell);
+                Cell channelTwoHeadingCell = CreateTextCell("C", @"Temperature (channel 2)", 1);
+                channelTwoHeadingCell.StyleIndex = headingStyleId;
+                headerRow.Append(channelTwoHeadingCell);
             }
             sheetData.Append(headerRow);
         }
@@ -151,9 +151,9 @@ namespace hi
         private static void CreateDataRow(SheetData sheetData, TemperatureData temp, UInt32Value dateStyleId, UInt32Value tempStyleId)
         {
             Row dataRow = new Row();
-            Cell temporaryCell1 = new Cell();
-            Cell temporaryCell2 = new Cell();
-            Cell temporaryCell3 = new Cell();
+            Cell timeCell = new Cell();
+            Cell channelOneCell = new Cell();
+            Cell channelTwoCell = new Cell();
             // The row number is the count of rows already appended plus one. The header is row 1,
             // so the first data row is 2. This only holds if every row is appended before the next
             // one is built.
@@ -162,11 +162,11 @@ namespace hi
             // The timestamp is stored as an OLE Automation date: whole days, plus the time of day
             // as a fraction. For example, .25 is 06:00. The invariant culture keeps '.' as the
             // decimal separator whatever the user's locale, as the file format requires.
-            temporaryCell1.CellValue = new CellValue(temp.Timestamp.ToOADate().ToString("0.0000000000000000000", System.Globalization.CultureInfo.InvariantCulture));
-            temporaryCell1.DataType = new EnumValue<CellValues>(CellValues.Number);
-            temporaryCell1.CellReference = "A" + rowIndex;
-            temporaryCell1.StyleIndex = dateStyleId;
-            dataRow.AppendChild(temporaryCell1);
+            timeCell.CellValue = new CellValue(temp.Timestamp.ToOADate().ToString("0.0000000000000000000", System.Globalization.CultureInfo.InvariantCulture));
+            timeCell.DataType = new EnumValue<CellValues>(CellValues.Number);
+            timeCell.CellReference = "A" + rowIndex;
+            timeCell.StyleIndex = dateStyleId;
+            dataRow.AppendChild(timeCell);
 
             // Column B is written only for OneChannelTemperatureData, and column C only for
             // TwoChannelTemperatureData. If a reading is neither type, its row holds only the
@@ -175,20 +175,20 @@ namespace hi
             {
                 // The value is stored with two decimals, but the cell style shows one ("0.0"), so
                 // the full value stays available in the cell.
-                temporaryCell2.CellValue = new CellValue(((OneChannelTemperatureData)temp).TemperatureChannelOne.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-                temporaryCell2.DataType = new EnumValue<CellValues>(CellValues.Number);
-                temporaryCell2.CellReference = "B" + rowIndex;
-                temporaryCell2.StyleIndex = tempStyleId;
-                dataRow.AppendChild(temporaryCell2);
+                channelOneCell.CellValue = new CellValue(((OneChannelTemperatureData)temp).TemperatureChannelOne.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+                channelOneCell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                channelOneCell.CellReference = "B" + rowIndex;
+                channelOneCell.StyleIndex = tempStyleId;
+                dataRow.AppendChild(channelOneCell);
             }
 
             if (temp is TwoChannelTemperatureData)
             {
-                temporaryCell3.CellValue = new CellValue(((TwoChannelTemperatureData)temp).TemperatureChannelTwo.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-                temporaryCell3.DataType = new EnumValue<CellValues>(CellValues.Number);
-                temporaryCell3.CellReference = "C" + rowIndex;
-                temporaryCell3.StyleIndex = tempStyleId;
-                dataRow.AppendChild(temporaryCell3);
+                channelTwoCell.CellValue = new CellValue(((TwoChannelTemperatureData)temp).TemperatureChannelTwo.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+                channelTwoCell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                channelTwoCell.CellReference = "C" + rowIndex;
+                channelTwoCell.StyleIndex = tempStyleId;
+                dataRow.AppendChild(channelTwoCell);
             }
             sheetData.AppendChild(dataRow);
         }
@@ -210,15 +210,15 @@ namespace hi
 
         private static Column CreateColumnData(UInt32 StartColumnIndex, UInt32 EndColumnIndex, double ColumnWidth)
         {
-            Column columns;
-            columns = new Column();
-            columns.Min = StartColumnIndex;
-            columns.Max = EndColumnIndex;
-            columns.Width = ColumnWidth;
+            Column column;
+            column = new Column();
+            column.Min = StartColumnIndex;
+            column.Max = EndColumnIndex;
+            column.Width = ColumnWidth;
             // Without CustomWidth the width setting may be ignored, and the default column width
             // is used.
-            columns.CustomWidth = true;
-            return columns;
+            column.CustomWidth = true;
+            return column;
         }
 
         private static UInt32Value CreateCellFormat(Stylesheet stylesheet, UInt32Value fontIndex,
