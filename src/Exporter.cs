@@ -16,7 +16,7 @@ namespace hi
         /// Custom number format ids must start at 164, because ids below that are reserved for
         /// Excel's built-in formats. The second format uses 165.
         /// </summary>
-        private static readonly UInt32Value FORMAT_BASE_INDEX = (UInt32Value)164U;
+        private static readonly UInt32Value FORMAT_BASE_INDEX = 164U;
 
         #endregion
 
@@ -84,7 +84,7 @@ namespace hi
                 sheetPart.Worksheet.Append(sheetData);
                 // A one-channel session labels column B with its own channel number. Every other
                 // session starts at channel 1.
-                CreateHeaderRow(sheetData, headingStyle, twoChannels, session is OneChannelTemperatureLoggingSession ? (uint)((OneChannelTemperatureLoggingSession)session).Channel : (uint)1);
+                CreateHeaderRow(sheetData, headingStyle, twoChannels, session is OneChannelTemperatureLoggingSession ? ((OneChannelTemperatureLoggingSession)session).Channel : 1U);
 
                 if (session != null)
                 {
@@ -344,19 +344,19 @@ namespace hi
 
         private static void CreateDifferentialFormats(Stylesheet stylesheet)
         {
-            DifferentialFormats differentialFormats1 = new DifferentialFormats() { Count = (UInt32Value)0U };
+            DifferentialFormats differentialFormats1 = new DifferentialFormats() { Count = 0U };
             stylesheet.Append(differentialFormats1);
         }
         private static void CreateTableStyles(Stylesheet stylesheet)
         {
-            TableStyles tableStyles1 = new TableStyles() { Count = (UInt32Value)0U, DefaultTableStyle = StringValue.FromString("TableStyleMedium9"), DefaultPivotStyle = StringValue.FromString("PivotStyleLight16") };
+            TableStyles tableStyles1 = new TableStyles() { Count = 0U, DefaultTableStyle = StringValue.FromString("TableStyleMedium9"), DefaultPivotStyle = StringValue.FromString("PivotStyleLight16") };
             stylesheet.Append(tableStyles1);
         }
         private static void CreateCellStyleFormats(Stylesheet stylesheet)
         {
             // This is the single base style format that the "Normal" cell style refers to with
             // FormatId 0.
-            CellFormat cellFormat1 = new CellFormat() { NumberFormatId = (UInt32Value)0U, FontId = (UInt32Value)0U, FillId = (UInt32Value)0U, BorderId = (UInt32Value)0U };
+            CellFormat cellFormat1 = new CellFormat() { NumberFormatId = 0U, FontId = 0U, FillId = 0U, BorderId = 0U };
             stylesheet.CellStyleFormats.Append(cellFormat1);
             stylesheet.CellStyleFormats.Count = UInt32Value.FromUInt32((uint)stylesheet.CellStyleFormats.ChildElements.Count);
         }

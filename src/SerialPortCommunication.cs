@@ -42,7 +42,7 @@ namespace hi
                 // Bytes with parity errors are replaced by this value instead of being dropped.
                 // Mono does not implement ParityReplace (its setter throws), so it is skipped there.
                 if (Type.GetType("Mono.Runtime") == null)
-                    port.ParityReplace = (byte)44;
+                    port.ParityReplace = 44;
                 port.RtsEnable = true;
                 port.DtrEnable = false;
                 port.Open();
