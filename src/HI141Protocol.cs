@@ -505,7 +505,7 @@ namespace hi
             {
                 byte a = comm.Read();
 
-                if (a == 27)
+                if (a == ACK)
                 {
                     return null;
                 }
@@ -514,7 +514,7 @@ namespace hi
 
                 byte c = comm.Read();
 
-                if (c == 27)
+                if (c == ACK)
                 {
                     return new byte[] { a, b };
                 }
