@@ -234,7 +234,7 @@ namespace hi
             deviceInformation.controlNumber = "";
 
             // REG3 is bits 5 to 7 of byte 0, a value from 0 to 7.
-            REG3 = (byte)(((uint)(data[0]) >> 5) % 8);
+            REG3 = (byte)((data[0] >> 5) % 8);
             MSN = (byte)(data[6] >> 4);
 
             // MSN is a nibble and is never negative, so this only tests whether it is a decimal
@@ -250,9 +250,9 @@ namespace hi
 
             // Worked example: REG1=0, REG2=0, REG3=0 and a digit nibble give 6 + 8*109 + 4096*191
             // = 783214.
-            Control_Number = (uint)(Control_Number + (8 * (REG1 + 109U)));
-            Control_Number = (uint)(Control_Number + (4096 * (REG2 + 191U)));
-            Control_Number = (uint)((uint)(Control_Number + (Math.Pow(2, 21) * REG3)));
+            Control_Number = Control_Number + (8 * (REG1 + 109U));
+            Control_Number = Control_Number + (4096 * (REG2 + 191U));
+            Control_Number = (uint)(Control_Number + (Math.Pow(2, 21) * REG3));
 
             deviceInformation.controlNumber += string.Format("{0}", Control_Number);
 
