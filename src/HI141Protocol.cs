@@ -749,7 +749,7 @@ namespace hi
 
             // The high nibble of byte 3 is a check value: the XOR of every BCD nibble moved into
             // the upper four bits.
-            byte red = (byte)((data[0] & 0xF0) ^
+            byte check = (byte)((data[0] & 0xF0) ^
                               ((data[0] & 0x0F) << 4) ^
                               (data[1] & 0xF0) ^
                               ((data[1] & 0x0F) << 4) ^
@@ -757,7 +757,7 @@ namespace hi
                               ((data[2] & 0x0F) << 4) ^
                               ((data[3] & 0x0F) << 4));
 
-            data[3] |= red;
+            data[3] |= check;
 
             if (!SendCommand(SET_DELAY_TIME))
             {
@@ -1030,16 +1030,16 @@ namespace hi
                 return false;
             }
 
-            int temp = 0;
+            int highest = 0;
             // The reply holds eight little-endian 16-bit copies; the highest is taken as the
             // current sample number.
             for (int i = 0; i < 8; i++)
             {
-                int temp2 = data[2 * i] + data[2 * i + 1] * 256;
-                temp = Math.Max(temp, temp2);
+                int copy = data[2 * i] + data[2 * i + 1] * 256;
+                highest = Math.Max(highest, copy);
             }
 
-            sampleNumber = temp;
+            sampleNumber = highest;
 
             return true;
         }
@@ -1226,19 +1226,19 @@ namespace hi
         {
             foreach (byte element in data)
             {
-                int c = 0;
-                int temp = element;
-                int value = (element >> 7);
+                int ones = 0;
+                int bits = element;
+                int parityBit = (element >> 7);
 
                 for (int j = 0; j < 7; j++)
                 {
-                    c += (temp & 0x01);
-                    temp >>= 1;
+                    ones += (bits & 0x01);
+                    bits >>= 1;
                 }
 
                 // Bit 7 must be the opposite of the parity of the low seven bits (odd parity); any
                 // byte that fails rejects the whole serial.
-                if (value == c % 2)
+                if (parityBit == ones % 2)
                 {
                     return false;
                 }
@@ -1360,8 +1360,8 @@ namespace hi
                 {
                     int toRead = length - bytesRead;
 
-                    int temp = comm.Read(data, bytesRead, toRead);
-                    bytesRead += temp;
+                    int read = comm.Read(data, bytesRead, toRead);
+                    bytesRead += read;
                 }
 
                 return data;
@@ -1380,9 +1380,9 @@ namespace hi
 
             try
             {
-                int temp = comm.Read(buffer);
+                int read = comm.Read(buffer);
 
-                stream.Write(buffer, 0, temp);
+                stream.Write(buffer, 0, read);
             } catch (TimeoutException e)
             {
 
