@@ -730,11 +730,10 @@ namespace hi
                 return false;
             }
 
-            UInt32 seconds = delayTimeInSeconds;
             // A "day" here is 360000 seconds, i.e. 100 hours, so the hours field carries the
             // remainder up to 99; GetDelayTime decodes with the same rule.
-            int days = (int)seconds / 360000;
-            int daysRest = (int)seconds - days * 360000;
+            int days = (int)delayTimeInSeconds / 360000;
+            int daysRest = (int)delayTimeInSeconds - days * 360000;
             int hours = daysRest / 3600;
             int hoursRest = daysRest - hours * 3600;
             int minutes = hoursRest / 60;
@@ -908,9 +907,8 @@ namespace hi
             measurementIntervaInSeconds--;
             loggingIntervalInSeconds--;
 
-            UInt32 seconds = loggingIntervalInSeconds;
-            UInt32 hours = seconds / 3600;
-            UInt32 hoursRemainder = seconds % 3600;
+            UInt32 hours = loggingIntervalInSeconds / 3600;
+            UInt32 hoursRemainder = loggingIntervalInSeconds % 3600;
             UInt32 minutes= hoursRemainder / 60;
             UInt32 minutesRemainder = hoursRemainder % 60;
 
@@ -951,9 +949,8 @@ namespace hi
             // The ID is padded to 32 ASCII characters and sent in two 16-byte halves, each
             // acknowledged; a longer ID sends more than 16 bytes in the second half.
             string label = id.PadRight(32);
-            System.Text.ASCIIEncoding asen = new System.Text.ASCIIEncoding();
-            byte[] firstHalf = asen.GetBytes(label.Substring(0, 16));
-            byte[] secondHalf = asen.GetBytes(label.Substring(16));
+            byte[] firstHalf = Encoding.ASCII.GetBytes(label.Substring(0, 16));
+            byte[] secondHalf = Encoding.ASCII.GetBytes(label.Substring(16));
 
             if (!SendCommand(SET_IDENTIFICATION))
             {
