@@ -388,8 +388,8 @@ namespace hi
             this.Controls.Add(this.startTimePicker);
             this.Name = "LogSettingsTimeControl";
             this.Size = new System.Drawing.Size(300, 160);
-            this.Load += new System.EventHandler(this.LogSettingsStartFixedControl_Load);
-            this.VisibleChanged += new System.EventHandler(this.visibleValue_ValueChanged);
+            this.Load += new System.EventHandler(this.LogSettingsTimeControl_Load);
+            this.VisibleChanged += new System.EventHandler(this.LogSettingsTimeControl_VisibleChanged);
             ((System.ComponentModel.ISupportInitialize)(this.measureValue)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.intervalValue)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.samplesValue)).EndInit();

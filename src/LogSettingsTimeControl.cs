@@ -174,7 +174,7 @@ namespace hi
             this.stopTimePicker.CustomFormat = "HH:mm";
         }
 
-        private void LogSettingsStartFixedControl_Load(object sender, EventArgs e)
+        private void LogSettingsTimeControl_Load(object sender, EventArgs e)
         {
             DateTime now = DateTime.Now;
             // clear seconds of date time picked
@@ -203,7 +203,7 @@ namespace hi
 
             this.updating = true;
 
-            Int32 samplesValue = 1;
+            Int32 samples = 1;
 
             // calculate samples number
             UInt32 interval = (UInt32)(this.intervalValue.Value * (UInt32)this.cmbIntervalUnit.SelectedValue);            
@@ -214,14 +214,14 @@ namespace hi
 
                 // For example, 09:00 to 10:00 at a 5-minute interval gives 3600 / 300 + 1 = 13
                 // samples.
-                samplesValue = (Int32)(stopDateTime.Subtract(startDateTime).TotalSeconds / interval) + 1;
+                samples = (Int32)(stopDateTime.Subtract(startDateTime).TotalSeconds / interval) + 1;
 
                 UInt32 measureInterval = (UInt32)this.measureValue.Value;         
         
                 // A stop before the start gives a count of zero or less. It is raised to 1 to stay
                 // within samplesValue's minimum of 1.
-                samplesValue = (samplesValue 
-                    > 0) ? samplesValue: 1;
+                samples = (samples 
+                    > 0) ? samples: 1;
 
                 // Ready starts from the time order. Any failed check below can only clear it.
                 this.readyValue = startDateTime.CompareTo(stopDateTime) < 0;
@@ -234,7 +234,7 @@ namespace hi
 
                 if (channelModeValue == ChannelMode.Dual)
                 {
-                    if (samplesValue > MAX_SAMPLES)
+                    if (samples > MAX_SAMPLES)
                     {
                         this.samplesValue.BackColor = Color.Red;
                         this.readyValue = false;
@@ -252,7 +252,7 @@ namespace hi
                 }
                 else
                 {
-                    if (samplesValue > (MAX_SAMPLES * 2))
+                    if (samples > (MAX_SAMPLES * 2))
                     {
                         this.samplesValue.BackColor = Color.Red;
                         this.readyValue = false;
@@ -271,7 +271,7 @@ namespace hi
 
             // This fires samplesValue_ValueChanged. Because updating is still true,
             // CalculateStopTime returns at once.
-            this.samplesValue.Value = samplesValue;
+            this.samplesValue.Value = samples;
             this.updating = false;
         }
 
@@ -395,7 +395,7 @@ namespace hi
         /// Runs on every show and hide. On show, it brings interval and measure values in line with
         /// the current channel mode.
         /// </summary>
-        private void visibleValue_ValueChanged(object sender, EventArgs e)
+        private void LogSettingsTimeControl_VisibleChanged(object sender, EventArgs e)
         {
             if (this.Visible)
             {
