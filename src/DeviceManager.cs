@@ -4,7 +4,7 @@ namespace hi
 {
     class DeviceManager
     {
-        private static List<DeviceCommunicationInformation> deviceInformations;
+        private static List<DeviceCommunicationInformation> deviceCommunicationInformations;
         private static List<Device> m_devices;
 
         private static Device m_currentDevice;
@@ -44,12 +44,12 @@ namespace hi
 
         static DeviceManager()
         {
-            deviceInformations = new List<DeviceCommunicationInformation>();
+            deviceCommunicationInformations = new List<DeviceCommunicationInformation>();
             m_devices = new List<Device>();
 
             // Only one search entry: serial ports at 2400 baud, even parity, 8 data bits, one stop
             // bit.
-            deviceInformations.Add(new DeviceCommunicationInformation(typeof(HI141Protocol), typeof(SerialPortCommunication), new SerialPortCommunicationSettings(2400, System.IO.Ports.Parity.Even, 8, System.IO.Ports.StopBits.One)));
+            deviceCommunicationInformations.Add(new DeviceCommunicationInformation(typeof(HI141Protocol), typeof(SerialPortCommunication), new SerialPortCommunicationSettings(2400, System.IO.Ports.Parity.Even, 8, System.IO.Ports.StopBits.One)));
         }
 
         public static IList<Device> FindDevices()
@@ -58,7 +58,7 @@ namespace hi
             // holds only this search's devices.
             DisconnectAllDevices();
 
-            foreach (DeviceCommunicationInformation dci in deviceInformations)
+            foreach (DeviceCommunicationInformation dci in deviceCommunicationInformations)
             {
                 Device device = dci.FindDevice();
                 if (device != null)
