@@ -749,12 +749,12 @@ namespace hi
             // The high nibble of byte 3 is a check value: the XOR of every BCD nibble moved into
             // the upper four bits.
             byte check = (byte)((data[0] & 0xF0) ^
-                              ((data[0] & 0x0F) << 4) ^
-                              (data[1] & 0xF0) ^
-                              ((data[1] & 0x0F) << 4) ^
-                              (data[2] & 0xF0) ^
-                              ((data[2] & 0x0F) << 4) ^
-                              ((data[3] & 0x0F) << 4));
+                                ((data[0] & 0x0F) << 4) ^
+                                (data[1] & 0xF0) ^
+                                ((data[1] & 0x0F) << 4) ^
+                                (data[2] & 0xF0) ^
+                                ((data[2] & 0x0F) << 4) ^
+                                ((data[3] & 0x0F) << 4));
 
             data[3] |= check;
 
